@@ -1,4 +1,4 @@
-namespace Template_Filler.Classes
+namespace Template_Filler.RuntimeLib
 {
     public class Data
     {

@@ -1,12 +1,18 @@
 using System.IO;
 using System.Windows.Forms;
 using iTextSharp.text.pdf;
+using Template_Filler.RuntimeLib;
 
-namespace Template_Filler.Classes
+namespace Template_Filler.PdfPersistence
 {
 	public class Functions
 	{
 		Data data;
+
+		public Functions(Data data)
+		{
+			this.data = data;
+		}
 
 		public bool OneAndOne()
 		{

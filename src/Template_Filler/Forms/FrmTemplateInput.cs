@@ -507,5 +507,55 @@ namespace Template_Filler.Forms
         {
             InitializeComponent();
         }
+
+        private void btnGeneratePdf_Click(object sender, System.EventArgs e)
+        {
+            Data data = new Data
+            {
+                Company = txtCompany.Text,
+                Owner = txtOwner.Text,
+                PartnerNo = txtOldPNo.Text,
+                OldDistribution = txtOldDistribution.Text,
+                DistributionRegistration = txtRegisterDistribution.Text,
+                Contact = txtContact.Text,
+                StreetAndNo = txtStreetAndNo.Text,
+                PostCodeCity = txtPostCodeCity.Text,
+                Phone = txtPhone.Text,
+                Fax = txtFax.Text,
+                CellPhone = txtCellPhone.Text,
+                EMailAddress = txtEMailAddress.Text,
+                WebSite = txtWebSite.Text,
+                TaxVatId = txtTaxVatId.Text,
+                BankName = txtBankName.Text,
+                Iban = txtIban.Text,
+                Bic = txtBic.Text,
+                DateAndCity = txtDateCity.Text,
+                StoreSize = txtStoreSize.Text,
+                StoreOpeningHoursWeek = txtOpeningStoreWeek.Text,
+                StoreOpeningHoursWeekend = txtOpeningStoreWeekend.Text,
+                StoreLocationOther = txtLocationOther.Text,
+                IsNewPartnerYes = cbxNewPartnerYes.Checked,
+                IsNewPartnerNo = cbxNewPartnerNo.Checked,
+                IsStoreSizeYes = cbxStoreSizeYes.Checked,
+                IsStoreSizeNo = cbxStoreSizeNo.Checked,
+                IsOpeningStoreWeek = cbxOpeningStoreWeek.Checked,
+                IsOpeningStoreWeekend = cbxOpeningStoreWeekend.Checked,
+                IsLocationPedestrianArea = cbxLocationPedestrianArea.Checked,
+                IsLocationIndustrialArea = cbxLocationIndustrialArea.Checked,
+                IsLocationResidentalArea = cbxLocationResidentalArea.Checked,
+                IsLocationThroughArea = cbxLocationThroughArea.Checked,
+                IsChannelDistribution = cbxChannelDistribution.Checked,
+                IsChannelDistributionStore = cbxChannelDistributionStore.Checked,
+                IsChannelDistributionOnline = cbxChannelDistributionOnline.Checked,
+                IsChannelDistributionBusiness = cbxChannelDistributionBusiness.Checked,
+                IsChannelDistributionPromotion = cbxChannelDistributionPromotion.Checked,
+                IsChannelDistributionSalesService = cbxChannelDistributionSalesService.Checked,
+                IsLocationShopping = cbxLocationShopping.Checked,
+                IsLocationOther = cbxLocationOther.Checked,
+                IsTradeRegisterNo = cbxTradeRegisterNo.Checked,
+                IsTradeCertificate = cbxTradeCertificate.Checked
+            };
+            new Functions(data).OneAndOne();
+        }
     }
 }
