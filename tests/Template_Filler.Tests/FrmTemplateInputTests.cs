@@ -73,7 +73,7 @@ namespace Template_Filler.Tests
                 using (var pdf = PdfDocument.Open(output))
                 {
                     var page = pdf.GetPage(1);
-                    Assert.Empty(page.ExperimentalAccess.GetAnnotations());
+                    Assert.Empty(page.GetAnnotations());
                     // The template sets its fields 18 points apart, each label beside its field.
                     var rows = page.Letters.GroupBy(letter => Math.Round(letter.StartBaseLine.Y / 18))
                         .Select(row => string.Concat(row.OrderBy(letter => letter.StartBaseLine.X).Select(letter => letter.Value)))
