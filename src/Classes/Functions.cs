@@ -18,7 +18,7 @@ namespace Template_Filler.PdfPersistence
 		{
 			bool output = false;
 			using (FileStream fs =
-					new FileStream(@"C:\Template Filler\Output\11 P-Nummer Antrag Stammdaten Händler NEU Stand 09 2017" + data.Company + data.Owner + ".pdf", FileMode.Create))
+					new FileStream(@"C:\Template Filler\Output\11 P-Nummer Antrag Stammdaten Händler NEU Stand 09 2017" + string.Join("_", (data.Company + data.Owner).Split(Path.GetInvalidFileNameChars())) + ".pdf", FileMode.Create))
 			{
 
 				PdfReader pdfReader = new PdfReader(@"C:\Template Filler\ressoures\1&1\11 P-Nummer Antrag Stammdaten Händler NEU Stand 09 2017.pdf");
@@ -88,13 +88,13 @@ namespace Template_Filler.PdfPersistence
 				acroFieldsList.SetField("Lage Sonstiges Text 3", data.StoreLocationOther);
 
 				output = true;
-				MessageBox.Show("Generierung der PDF:" +
-					"\n\n11 P-Nummer Antrag Stammdaten Händler NEU Stand 09 2017.pdf\n\nwurde erfolgreich abgeschlossen" +
-					"\n\nDie Pdf finden Sie unter C:/Template Filler");
 
 				pdfStamper.FormFlattening = true;
 				pdfStamper.Close();
 				pdfReader.Close();
+				MessageBox.Show("Generierung der PDF:" +
+					"\n\n11 P-Nummer Antrag Stammdaten Händler NEU Stand 09 2017.pdf\n\nwurde erfolgreich abgeschlossen" +
+					"\n\nDie Pdf finden Sie unter C:/Template Filler");
 			}
 			return output;
 		}

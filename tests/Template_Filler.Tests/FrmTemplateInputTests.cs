@@ -34,6 +34,7 @@ namespace Template_Filler.Tests
                 Path.Combine(directory, @"C:\Template Filler\ressoures\1&1\11 P-Nummer Antrag Stammdaten Händler NEU Stand 09 2017.pdf"));
             string previousDirectory = Environment.CurrentDirectory;
             Environment.CurrentDirectory = directory;
+            long lengthWhenShown = -1;
             try
             {
                 using (var form = new FrmTemplateInput())
@@ -44,7 +45,7 @@ namespace Template_Filler.Tests
                     Action<string, string> type = (name, text) => form.Controls.Find(name, true).Single().Text = text;
                     Action<string> tick = name => ((CheckBox)form.Controls.Find(name, true).Single()).Checked = true;
                     type("txtCompany", "Muster GmbH");
-                    type("txtOwner", "Max Mustermann");
+                    type("txtOwner", "Max Mustermann / Erika Musterfrau");
                     type("txtOldPNo", "P-4711");
                     type("txtDateCity", "10.12.2026, Berlin");
                     type("txtOpeningStoreWeek", "9-18 Uhr");
@@ -58,6 +59,7 @@ namespace Template_Filler.Tests
                     {
                         foreach (Form open in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
                         {
+                            lengthWhenShown = new FileInfo(Directory.GetFiles(directory, "*Output*").Single()).Length;
                             open.Close();
                             dismissed = true;
                         }
@@ -69,7 +71,9 @@ namespace Template_Filler.Tests
                 }
 
                 string output = Directory.GetFiles(directory, "*Output*").Single();
-                Assert.EndsWith("Muster GmbHMax Mustermann.pdf", output);
+                Assert.EndsWith("Muster GmbHMax Mustermann _ Erika Musterfrau.pdf", output);
+                // The success message shows only once the PDF is written in full.
+                Assert.Equal(new FileInfo(output).Length, lengthWhenShown);
                 using (var pdf = PdfDocument.Open(output))
                 {
                     var page = pdf.GetPage(1);
@@ -79,7 +83,7 @@ namespace Template_Filler.Tests
                         .Select(row => string.Concat(row.OrderBy(letter => letter.StartBaseLine.X).Select(letter => letter.Value)))
                         .ToList();
                     Assert.Contains("FirmaMuster GmbH", rows);
-                    Assert.Contains("Inhaber / GeschäftsführerMax Mustermann", rows);
+                    Assert.Contains("Inhaber / GeschäftsführerMax Mustermann / Erika Musterfrau", rows);
                     Assert.Contains("Alte P-NrP-4711", rows);
                     Assert.Contains("Datum, Ort10.12.2026, Berlin", rows);
                     Assert.Contains("Öffnungszeiten werktags  Zeiten 39-18 Uhr", rows);
