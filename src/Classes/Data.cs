@@ -1,4 +1,4 @@
-namespace Template_Filler.RuntimeLib
+namespace Template_Filler.Classes
 {
     public class Data
     {

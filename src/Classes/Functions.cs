@@ -1,9 +1,8 @@
 using System.IO;
 using System.Windows.Forms;
 using iTextSharp.text.pdf;
-using Template_Filler.RuntimeLib;
 
-namespace Template_Filler.PdfPersistence
+namespace Template_Filler.Classes
 {
 	public class Functions
 	{

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
-using Template_Filler.PdfPersistence;
-using Template_Filler.RuntimeLib;
+using Template_Filler.Classes;
 
 namespace Template_Filler.Forms
 {
