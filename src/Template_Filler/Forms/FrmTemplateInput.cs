@@ -132,9 +132,9 @@ namespace Template_Filler.Forms
         private Label label17;
         private TextBox txtX7TraderContact;
         private Label label18;
-        private TextBox txtX7TraderQwner;
+        private TextBox txtX7TraderOwner;
         private Label label19;
-        private TextBox txtX7TraderConpany;
+        private TextBox txtX7TraderCompany;
         private Label label20;
         private Panel panel2;
         private Button button3;
